@@ -50,11 +50,11 @@ namespace PELDEBEX.Library.ControlLibrary {
 			// Marks the wheel as handled so the child control does not also react to it.
 			DXMouseEventArgs.GetMouseArgs(e).Handled = true;
 			int current = ScrollableControl.VerticalScroll.Value;
-			// Fixed 125 per notch, whatever the size of the delta. A zero delta counts as
-			// scrolling up.
+			// Fixed 125 per notch, whatever the size of the delta, never above the top nor past the
+			// end (the largest value that still fills the panel). A zero delta counts as scrolling up.
 			int step = 125;
 			if (e.Delta < 0)
-				ScrollableControl.VerticalScroll.Value += step;
+				ScrollableControl.VerticalScroll.Value = Math.Min(current + step, ScrollableControl.VerticalScroll.Maximum - ScrollableControl.VerticalScroll.LargeChange + 1);
 			else
 				if (current < step)
 				ScrollableControl.VerticalScroll.Value = 0;
