@@ -37,12 +37,15 @@ namespace PELDEBEX.Library.ControlLibrary {
 		}
 
 		/// <summary>
-		/// A new args object is built, so Cancel set by a subscriber here does not reach the inner
-		/// editor's args.
+		/// A new args object is built with this control as sender; Cancel set by a subscriber is
+		/// copied back to the inner editor's args.
 		/// </summary>
 		private void hourTextEdit_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e) {
-			if (EditValueChanging != null)
-				EditValueChanging(this, new DevExpress.XtraEditors.Controls.ChangingEventArgs(e.OldValue, e.NewValue));
+			if (EditValueChanging != null) {
+				DevExpress.XtraEditors.Controls.ChangingEventArgs args = new DevExpress.XtraEditors.Controls.ChangingEventArgs(e.OldValue, e.NewValue);
+				EditValueChanging(this, args);
+				e.Cancel = args.Cancel;
+			}
 		}
 
 		public object EditValue {

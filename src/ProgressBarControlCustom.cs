@@ -54,10 +54,11 @@ namespace PELDEBEX.Library.ControlLibrary {
 				if(autoProgressThread == null)
 					return;
 
-				// Tells the loop to exit before waiting up to 10 s for it.
+				// Tells the loop to exit before waiting up to 10 s for it; a thread still running then
+				// is aborted.
 				AutoProgressingFinish = true;
 				try {
-					if(autoProgressThread.Join(10000))
+					if(!autoProgressThread.Join(10000))
 						autoProgressThread.Abort();
 				} catch(Exception ex) {
 					logger.LogError(ex, "Thread joining is failed");

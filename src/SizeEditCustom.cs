@@ -46,7 +46,9 @@ namespace PELDEBEX.Library.ControlLibrary
             }
             if (this.EditValueChanging != null)
             {
-                this.EditValueChanging(this, new DevExpress.XtraEditors.Controls.ChangingEventArgs(oldValue, newValue));
+                DevExpress.XtraEditors.Controls.ChangingEventArgs changingArgs = new DevExpress.XtraEditors.Controls.ChangingEventArgs(oldValue, newValue);
+                this.EditValueChanging(this, changingArgs);
+                args.Cancel = changingArgs.Cancel;
             }
         } //OnSizeValueChanging
         /// <summary>
@@ -67,7 +69,9 @@ namespace PELDEBEX.Library.ControlLibrary
             }
             if (this.EditValueChanging != null)
             {
-                this.EditValueChanging(this, new DevExpress.XtraEditors.Controls.ChangingEventArgs(oldValue, newValue));
+                DevExpress.XtraEditors.Controls.ChangingEventArgs changingArgs = new DevExpress.XtraEditors.Controls.ChangingEventArgs(oldValue, newValue);
+                this.EditValueChanging(this, changingArgs);
+                args.Cancel = changingArgs.Cancel;
             }
         } //OnUnitValueChanging
         /// <summary>

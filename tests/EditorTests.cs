@@ -122,12 +122,12 @@ namespace PELDEBEX.Library.ControlLibrary.Tests {
 		}
 
 		[Fact]
-		public void DurationEditCustom_holds_whole_hours_and_raises_again_as_itself_without_sharing_Cancel() {
+		public void DurationEditCustom_holds_whole_hours_and_raises_again_as_itself_and_honours_Cancel() {
 			DurationEditCustom duration = new DurationEditCustom();
 			IValueEditor editor = duration;
 			SpinEdit hours = duration.Controls.OfType<SpinEdit>().Single();
 			List<object> senders = new List<object>();
-			editor.EditValueChanging += (sender, e) => { senders.Add(sender); e.Cancel = true; };
+			editor.EditValueChanging += (sender, e) => { senders.Add(sender); e.Cancel = 7m.Equals(e.NewValue); };
 			editor.EditValueChanged += (sender, e) => senders.Add(sender);
 			using(Host.Show(duration)) {
 				Assert.Equal("h", duration.Controls.OfType<LabelControl>().Single().Text);
@@ -135,6 +135,8 @@ namespace PELDEBEX.Library.ControlLibrary.Tests {
 				Assert.Equal(5, editor.EditValue);
 				Assert.Equal(5m, hours.EditValue);
 				Assert.Equal(new object[] { duration, duration }, senders);
+				editor.EditValue = 7;
+				Assert.Equal(5m, hours.EditValue);
 			}
 		}
 
@@ -162,6 +164,12 @@ namespace PELDEBEX.Library.ControlLibrary.Tests {
 
 				unit.SelectedItem = "GB";
 				editor.EditValue = 3L * 1024 * 1024;
+				Assert.Equal("KB", unit.SelectedItem);
+				Assert.Equal(3L * 1024 * 1024, editor.EditValue);
+
+				editor.EditValueChanging += (sender, e) => e.Cancel = true;
+				editor.EditValue = 1024L;
+				unit.SelectedItem = "MB";
 				Assert.Equal("KB", unit.SelectedItem);
 				Assert.Equal(3L * 1024 * 1024, editor.EditValue);
 			}
