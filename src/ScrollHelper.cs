@@ -55,8 +55,7 @@ namespace PELDEBEX.Library.ControlLibrary {
 			int step = 125;
 			if (e.Delta < 0)
 				ScrollableControl.VerticalScroll.Value = Math.Min(current + step, ScrollableControl.VerticalScroll.Maximum - ScrollableControl.VerticalScroll.LargeChange + 1);
-			else
-				if (current < step)
+			else if (current < step)
 				ScrollableControl.VerticalScroll.Value = 0;
 			else
 				ScrollableControl.VerticalScroll.Value -= step;
