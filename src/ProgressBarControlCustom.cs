@@ -113,19 +113,19 @@ namespace PELDEBEX.Library.ControlLibrary {
 						break;
 
 					_SetValue((int)Math.Round(d));
-					} catch(ThreadAbortException ex) {
-						// Cancels the automatic re-raise so the handler can log and leave the
-						// loop.
-						Thread.ResetAbort();
-						logger.LogError(ex, "Auto progressing thread is aborted");
-						break;
-					} catch(Exception ex) {
-						logger.LogError(ex, "Auto progressing failed");
-					} finally {
-						// Runs after errors too, so a failing step retries every 200 ms instead of
-						// spinning.
-						Thread.Sleep(200);
-					}
+				} catch(ThreadAbortException ex) {
+					// Cancels the automatic re-raise so the handler can log and leave the
+					// loop.
+					Thread.ResetAbort();
+					logger.LogError(ex, "Auto progressing thread is aborted");
+					break;
+				} catch(Exception ex) {
+					logger.LogError(ex, "Auto progressing failed");
+				} finally {
+					// Runs after errors too, so a failing step retries every 200 ms instead of
+					// spinning.
+					Thread.Sleep(200);
+				}
 			}
 		}
 
